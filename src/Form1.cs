@@ -798,6 +798,11 @@ namespace PocketPyramid
 			ibArray[21].Enabled = true;
 			ibArray[22].Enabled = true;
 
+			// No marked card
+			markedCard = null;
+			markedValue = 0;
+			markedRealValue = 0;
+
 			// Reset timer
 			timer1.Enabled = false;
 			lblTime.Text = "0";
