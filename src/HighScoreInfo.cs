@@ -11,9 +11,7 @@ namespace PocketPyramid
 	/// </summary>
 	public class HighScoreInfo
 	{
-		/// <summary>
-		/// Names, seconds and pyramid cards left of the entries, best first.
-		/// </summary>
+		// Name, seconds and pyramid cards left of each entry, best first
 		public ArrayList names = new ArrayList();
 		public ArrayList times = new ArrayList();
 		public ArrayList scores = new ArrayList();
@@ -26,9 +24,6 @@ namespace PocketPyramid
 		/// </summary>
 		public void readHighScores()
 		{
-			names.Clear();
-			times.Clear();
-			scores.Clear();
 			if (!File.Exists(fileName))
 			{
 				return;
