@@ -428,6 +428,13 @@ namespace PocketPyramid
 				ibArray[22].Enabled = false;
 			}
 
+			// Restore the image of a marked pyramid card
+			if (markedCard != null && markedCard != ibArray[21])
+			{
+				markedCard.Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("PocketPyramid.pics." + markedRealValue.ToString() + ".gif"));
+				markedCard.Invalidate();
+			}
+
 			// No marked card
 			markedCard = null;
 			markedValue = 0;
