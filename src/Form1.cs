@@ -706,7 +706,7 @@ namespace PocketPyramid
 		private int getCardFromSender(object sender)
 		{
 			// Find card
-			for (int i = 0; i < 23; i++)
+			for (int i = 0; i < ibArray.Length; i++)
 			{
 				if (sender == ibArray[i])
 				{
