@@ -591,7 +591,7 @@ namespace PocketPyramid
 			}
 
 			// Remove second card if it is the card in the top
-			if ((sender != null) && ((ImageButton) sender == ibArray[21]))
+			if ((sender != null) && (sender == ibArray[21]))
 			{
                 // Remove the top drawn card
 				if (drawnCards.Count > 1)
