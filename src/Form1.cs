@@ -837,9 +837,7 @@ namespace PocketPyramid
 		private void mnuHighScoreClear_Click(object sender, System.EventArgs e)
 		{
 			// Delet highscores
-			System.Windows.Forms.DialogResult dr;
-			dr = MessageBox.Show("Really clear high scores?", "PocketPyramid", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
-			if (dr == DialogResult.Yes)
+			if (MessageBox.Show("Really clear high scores?", "PocketPyramid", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
 				hsi.clear();
 			}
