@@ -410,7 +410,7 @@ namespace PocketPyramid
 			if (topOfDeck < 51)
 			{
 				// topOfDeck is post-incremented here, so deck[topOfDeck - 1] on the next line is
-				// the card just shown. Starting at 22, deck indices 21..50 are drawn in this
+				// the card just shown. Starting at 22, deck indices 22..50 are drawn in this
 				// branch.
 				ibArray[21].Image = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("PocketPyramid.pics." + deck[topOfDeck++].ToString() + ".gif"));
 				ibArray[21].Invalidate();
